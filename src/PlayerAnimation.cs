@@ -2,6 +2,9 @@ using UnityEngine;
 
 public partial class PlayerAnimation : MonoBehaviour
 {
+    Animator _anim;
+    PlayerMovement _PlayerMovement;
+
     void Start()
     {
         _anim = GetComponent<Animator>();

@@ -11,6 +11,12 @@ public partial class PlayerMovement : MonoBehaviour
 
     public float JumpForce = 6f;
 
+    CharacterController _CharacterController;
+    float horizontal, vertical;
+    public Transform cam;
+    Vector3 gravity;
+    public bool Jump, crouchWalking;
+
     void Start()
     {
         _CharacterController = GetComponent<CharacterController>();
