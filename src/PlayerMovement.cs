@@ -81,7 +81,7 @@ public partial class PlayerMovement : MonoBehaviour
 
     void Crouch()
     {
-        if (Input.GetKey(KeyCode.C) && horizontal != 0 || vertical != 0)
+        if (Input.GetKey(KeyCode.C) && (horizontal != 0 || vertical != 0))
         {
             crouchWalking = true;
         }
