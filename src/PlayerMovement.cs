@@ -42,12 +42,12 @@ public partial class PlayerMovement : MonoBehaviour
         {
             // Input angle plus camera yaw makes "forward" point away from the camera; pressing
             // right with camera yaw 90 gives a target of 180 degrees.
-            float targetAngel = Mathf.Atan2(moveVector.x, moveVector.z) * Mathf.Rad2Deg + cam.eulerAngles.y;
-            float angle = Mathf.SmoothDampAngle(transform.eulerAngles.y, targetAngel, ref turnsmoothVelocity, turnsmoothTime);
+            float targetAngle = Mathf.Atan2(moveVector.x, moveVector.z) * Mathf.Rad2Deg + cam.eulerAngles.y;
+            float angle = Mathf.SmoothDampAngle(transform.eulerAngles.y, targetAngle, ref turnsmoothVelocity, turnsmoothTime);
 
             transform.rotation = Quaternion.Euler(0f, angle, 0f);
 
-            Vector3 moveDirection = Quaternion.Euler(0f, targetAngel, 0f) * Vector3.forward;
+            Vector3 moveDirection = Quaternion.Euler(0f, targetAngle, 0f) * Vector3.forward;
             _CharacterController.Move(moveDirection.normalized * velocity * Time.deltaTime);
         }
     }
